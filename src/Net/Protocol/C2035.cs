@@ -1,0 +1,47 @@
+// The messages of group 2035 that the server sends.
+using Net.Package;
+
+public class C2035_GC_GET_GANG_LIST : ProtocolBase { }
+public class C2035_GC_GET_GANG : ProtocolBase { }
+public class C2035_GC_GET_APPLYES : ProtocolBase { }
+public class C2035_GC_APPLY_GANG : ProtocolBase { }
+public class C2035_GC_CREATE_GANG : ProtocolBase { }
+public class C2035_GC_HANDLE_APPLYES : ProtocolBase { }
+public class C2035_GC_APPOINT : ProtocolBase { }
+public class C2035_GC_GANG_KICK : ProtocolBase { }
+public class C2035_GC_SET_INFO : ProtocolBase { }
+public class C2035_GC_GET_SHOP : ProtocolBase { }
+public class C2035_GC_GANG_BUY : ProtocolBase { }
+public class C2035_GC_PUSH_APPLYES : ProtocolBase { }
+public class C2035_GC_PUSH_JOB : ProtocolBase { }
+public class C2035_GC_PUSH_KICK : ProtocolBase { }
+public class C2035_GC_PUSH_NEW_MEMBER : ProtocolBase { }
+public class C2035_GC_PUSH_GANG_INFO : ProtocolBase { }
+public class C2035_GC_GANG_SEARCH : ProtocolBase { }
+public class C2035_GC_PUSH_NEW_APPLY : ProtocolBase { }
+public class C2035_GC_PUSH_ONLINE : ProtocolBase { }
+public class C2035_GC_GANG_DISMISS : ProtocolBase { }
+public class C2035_GC_CANCEL_GANG_DISMISS : ProtocolBase { }
+public class C2035_GC_PUSH_DISMISS : ProtocolBase { }
+public class C2035_GC_PUSH_NEW_GANG : ProtocolBase { }
+public class C2035_GC_GANG_EXIT : ProtocolBase { }
+public class C2035_GC_PUSH_MEMBER_NAME : ProtocolBase { }
+public class C2035_GC_GET_GANG_HALL : ProtocolBase { }
+public class C2035_GC_GET_GANG_LEVEL_INFO : ProtocolBase { }
+public class C2035_GC_GANG_LEVEL_UP : ProtocolBase { }
+public class C2035_GC_GET_MEMBERS : ProtocolBase { }
+public class C2035_GC_OTHER_GANGS : ProtocolBase { }
+public class C2035_GC_GANG_WORSHIP : ProtocolBase { }
+public class C2035_GC_GANG_TASKS : ProtocolBase { }
+public class C2035_GC_GANG_SUBMIT_TASK : ProtocolBase { }
+public class C2035_GC_GANG_REFRESH_TASK : ProtocolBase { }
+public class C2035_GC_GANG_GET_MERCENARY : ProtocolBase { }
+public class C2035_GC_GANG_HOLD_MERCENARY : ProtocolBase { }
+public class C2035_GC_GANG_BACK_MERCENARY : ProtocolBase { }
+public class C2035_GC_GANG_GET_ALL_MERCENARY : ProtocolBase { }
+public class C2035_GC_GANG_RENT_MERCENARY : ProtocolBase { }
+public class C2035_GC_GANG_ACCEPT_TASK : ProtocolBase { }
+public class C2035_GC_CANCEL_APPLY_GANG : ProtocolBase { }
+public class C2035_GC_GET_GANG_MERCENARY : ProtocolBase { }
+public class C2035_GC_GANG_LOG_LINE : ProtocolBase { }
+public class C2035_GC_GANG_UPDATE_NAME : ProtocolBase { }
