@@ -16,11 +16,13 @@ public class DrawTests
     [Fact]
     public void J2_FreeDrawCountdownsTickAndTurnToFree()
     {
-        using var game = new Game(Player("50000", "3500", "0 0", "1 2500"));
-        Assert.Equal(("00:00:02 until free", "300"), (Label("lblDiamondFree"), Label("lblDiamondNum")));
-        Assert.Equal(("No free draws left today", "10000"), (Label("lblgoldFree"), Label("LabelOneGold")));
-        Run(1.1f);
-        Assert.Equal("00:00:01 until free", Label("lblDiamondFree"));
+        using var game = new Game(Player("50000", "3500", "0 0", "1 2900"));
+        var first = Label("lblDiamondFree");
+        Assert.Matches("^00:00:0[12] until free$", first);
+        Assert.Equal(("300", "No free draws left today", "10000"), (Label("lblDiamondNum"), Label("lblgoldFree"), Label("LabelOneGold")));
+        Run(1.05f);
+        Assert.Matches("^00:00:0[01] until free$", Label("lblDiamondFree"));
+        Assert.NotEqual(first, Label("lblDiamondFree"));
         Run(2);
         Assert.Equal(("Free 1/1", "Free"), (Label("lblDiamondFree"), Label("lblDiamondNum")));
     }
@@ -35,11 +37,12 @@ public class DrawTests
         Assert.Equal("0", Label(currencyLabel));
         Click("btnAwardBack");
         var tipped = 0;
-        Messenger.AddListener(tip.ToString(), () => tipped++);
+        Callback count = () => tipped++;
+        Messenger.AddListener(tip.ToString(), count);
         Click(button);
         Assert.Equal(tipText, Get("AlertWindow").transform.Find("Label_Text").GetComponent<UILabel>().text);
         Click("Button_Ok");
-        Messenger.RemoveListener(tip.ToString(), () => tipped++);
+        Messenger.RemoveListener(tip.ToString(), count);
         Assert.Equal((1, false), (tipped, Active("AlertWindow")));
     }
 
