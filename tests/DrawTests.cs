@@ -100,7 +100,7 @@ public class DrawTests
             Draw("btnBuyOne");
             Assert.False(Active("EffectClickBox"));
             Run(.6f);
-            Assert.Equal(("Potion", 1f), (Label("Label_Name"), Get("oneAwardObj").transform.GetChild(0).localScale.x));
+            Assert.Equal(("Potion", 1f), (Label("Label_Name"), Get("oneAwardObj").transform.Find("0").localScale.x));
             Assert.True(Active("Mask") && Enabled("btnBuyOne"));
         }
     }
@@ -119,7 +119,7 @@ public class DrawTests
         var cards = Enumerable.Range(0, 10).Where(i => awards[i].type == 2).ToList();
         Assert.InRange(cards.Count, 1, 9);
         Until(() => Active("Pos0"));
-        var slots = Enumerable.Range(0, 10).Select(i => Get("Pos" + i).transform.GetChild(0)).ToList();
+        var slots = Enumerable.Range(0, 10).Select(i => Get("Pos" + i).transform.Find(i.ToString())).ToList();
         foreach (var card in cards)
         {
             Until(() => Active("panelCardObj"));

@@ -18,9 +18,9 @@ public class TavernTests
         Assert.Equal("Draw ten", Label("lblBuyTen"));
         Assert.Equal(("50000", "3500", "40"), (Label("lblCurrentGold"), Label("lblCurrentDiamond"), Label("labelCup")));
         Assert.Equal(("Free 1/1", "Free 5/5"), (Label("lblDiamondFree"), Label("lblgoldFree")));
-        var gold = Get("GoldDisplay").transform.GetChild(0);
+        var gold = Get("GoldDisplay").transform.Find("CommonItem");
         Assert.Equal(("frame_1_3", "10001"), (gold.Find("Sprite_Quality").GetComponent<UISprite>().spriteName, gold.Find("Sprite_Icon").GetComponent<UISprite>().spriteName));
-        Assert.Equal("10002", Get("DiamondDisplay").transform.GetChild(0).Find("Sprite_Icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("10002", Get("DiamondDisplay").transform.Find("CommonItem/Sprite_Icon").GetComponent<UISprite>().spriteName);
         Assert.Null(gold.GetComponent<BoxCollider>());
         var waitress = Object.FindObjectsOfType<BarWindowModel>().Single();
         Assert.Same(waitress.GetComponentInChildren<Camera>().targetTexture, Get("texture_waitress").GetComponent<UITexture>().mainTexture);

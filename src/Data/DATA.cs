@@ -68,7 +68,6 @@ namespace HotelHero
     public class CityData
     {
         public int id, city_background_audio;
-        public string name;
     }
 
     public class CommonValueData

@@ -14,7 +14,7 @@ namespace Civil.Scene
         public static WindowStack Instance => SingletonMono<WindowStack>.Instance;
 
         /// <summary>Opens the window from its view UI/id over the opener, which is hidden until it closes when hideOpener is set.</summary>
-        public JallavanDialogBase OpenWindow(WindowResId id, JallavanDialogBase opener, bool hideOpener)
+        public void OpenWindow(WindowResId id, JallavanDialogBase opener, bool hideOpener)
         {
             var go = NGUITools.AddChild(gameObject, Resources.Load<GameObject>("UI/" + id));
             go.name = id.ToString();
@@ -23,7 +23,6 @@ namespace Civil.Scene
             hidden?.gameObject.SetActive(false);
             windows.Add((window, hidden));
             window.Open();
-            return window;
         }
 
         internal void Remove(JallavanDialogBase window)
