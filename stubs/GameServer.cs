@@ -64,7 +64,7 @@ public class GameServer
     /// <summary>Pushes a message with integer fields to every connected client.</summary>
     public void Push(int number, params int[] fields)
     {
-        lock (clients) clients.ForEach(c => Send(c, number, fields));
+        lock (player) lock (clients) clients.ForEach(c => Send(c, number, fields));
     }
 
     void Accept()

@@ -1,9 +1,13 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using Civil.Scene;
 using CommonCommand;
 using HotelHero;
 using HotelHero.Event;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 using static Game;
 
@@ -26,6 +30,24 @@ public class TavernTests
         Assert.Same(waitress.GetComponentInChildren<Camera>().targetTexture, Get("texture_waitress").GetComponent<UITexture>().mainTexture);
         Until(() => waitress.animator != null && waitress.animator.state == "Idea2");
         Assert.DoesNotContain(Object.FindObjectsOfType<AudioSource>(), a => a.isPlaying);
+    }
+
+    [Fact]
+    public void TheStartCommandOpensTheTavernAndTakesCommands()
+    {
+        var root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "stubs", "player.txt"))) root = Path.GetDirectoryName(root);
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Example.dll"))
+        {
+            WorkingDirectory = root, RedirectStandardInput = true, RedirectStandardOutput = true,
+        };
+        using var example = Process.Start(start);
+        example.StandardInput.Write("wait 1\nclick Texture02\nclick nothing\nshow\nquit\n");
+        example.StandardInput.Close();
+        var output = example.StandardOutput.ReadToEnd();
+        Assert.Contains("label lblCurrentGold: 50000", output);
+        Assert.Contains("sprite spriteConsumeType: icon-gold coin", output);
+        Assert.Contains("no active object named nothing", output);
     }
 
     [Fact]
