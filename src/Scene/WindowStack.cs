@@ -22,6 +22,7 @@ namespace Civil.Scene
             var hidden = hideOpener && opener != null ? opener : null;
             hidden?.gameObject.SetActive(false);
             windows.Add((window, hidden));
+            Debug.Log("window opened: " + id);
             window.Open();
         }
 
@@ -29,6 +30,7 @@ namespace Civil.Scene
         {
             var entry = windows.Find(w => w.window == window);
             windows.Remove(entry);
+            Debug.Log("window closed: " + window.name);
             if (entry.hidden != null) entry.hidden.gameObject.SetActive(true);
         }
     }
