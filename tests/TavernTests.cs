@@ -139,10 +139,10 @@ public class TavernTests
         Until(() => Active("EffectClickBox"));
         UICamera.Click(Get("EffectClickBox"));
         Until(() => Active("panelCardObj"));
-        Click("spriteOnClickObj");
+        UICamera.Click(Get("spriteOnClickObj"));
         Assert.True(Active("panelCardObj"));
         Application.Focus(true);
-        Click("spriteOnClickObj");
+        UICamera.Click(Get("spriteOnClickObj"));
         Assert.False(Active("panelCardObj"));
     }
 }
