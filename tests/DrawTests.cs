@@ -150,5 +150,6 @@ public class DrawTests
         Click("btnAgain");
         Assert.Equal("Your card bag is full.", Get("Tooltip").transform.Find("Label_Text").GetComponent<UILabel>().text);
         Assert.False(Active("AlertWindow"));
+        Assert.True(Enabled("btnBuyOne") && Active("btnAgain") && Enabled("btnAgain"));
     }
 }

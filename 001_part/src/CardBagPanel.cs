@@ -110,6 +110,7 @@ public class CardBagPanel : JallavanDialogBase
 
 
     private int LastCupNum = -1;
+    private Coroutine numUpCoroutine;
 
     #endregion
 
@@ -552,14 +553,15 @@ public class CardBagPanel : JallavanDialogBase
         DisableButton();
         // Repeats the last draw type: 1 is a single diamond draw (300), 2 a single gold draw
         // (10000), 3 a ten diamond draw (2800) and 4 a ten gold draw (90000). Each is blocked once
-        // the bag holds MAXCARDBAGCOUNT cards or more. In the alert callbacks, the buttons are
-        // enabled again either way.
+        // the bag holds MAXCARDBAGCOUNT cards or more. When the bag is full and in the alert
+        // callbacks, the buttons are enabled again either way.
         switch (byteBuyType)
         {
             case 1:
                 if (GlobalData.PlayerVo.GetCardsList().Count >= MAXCARDBAGCOUNT)
                 {
                     ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("file_cs_NewCardBagModule_3"));
+                    EnableButton();
                     return;
                 }
                 if (GlobalData.PlayerVo.diamond < 300)
@@ -580,6 +582,7 @@ public class CardBagPanel : JallavanDialogBase
                 if (GlobalData.PlayerVo.GetCardsList().Count >= MAXCARDBAGCOUNT)
                 {
                     ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("file_cs_NewCardBagModule_3"));
+                    EnableButton();
                     return;
                 }
                 if (GlobalData.PlayerVo.gold < 10000)
@@ -601,6 +604,7 @@ public class CardBagPanel : JallavanDialogBase
                 {
                     AudioManager.Play(AudioEnum.Audio_Warn_Tips);
                     ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("file_cs_NewCardBagModule_3"));
+                    EnableButton();
                     return;
                 }
                 if (GlobalData.PlayerVo.diamond < 2800)
@@ -621,6 +625,7 @@ public class CardBagPanel : JallavanDialogBase
                 if (GlobalData.PlayerVo.GetCardsList().Count > MAXCARDBAGCOUNT - 1)
                 {
                     ApplicationGlobal.tooltip.TooltipErrorMessage(LS.Str("file_cs_NewCardBagModule_3"));
+                    EnableButton();
                     return;
                 }
                 if (GlobalData.PlayerVo.gold < 90000)
@@ -729,7 +734,7 @@ public class CardBagPanel : JallavanDialogBase
         string _hour = string.Empty;
         LabelDiamondCost.text = v1;
         // The diamond side allows at most 1 free draw (v2). Unlike the gold side, the countdown
-        // also runs when the count is zero.
+        // also runs when the count is zero, until the cooldown ends.
         if (GlobalData.PlayerVo.DiamondTime <= 0 && GlobalData.PlayerVo.DiamondCount > 0)
         {
             _hour = string.Format(LS.Str("file_cs_NewCardBagModule_7"), GlobalData.PlayerVo.DiamondCount, v2);
@@ -737,7 +742,7 @@ public class CardBagPanel : JallavanDialogBase
         }
         else if (GlobalData.PlayerVo.DiamondCount <= 0)
         {
-            if (!IsInvoking("RightCoolTime")) InvokeRepeating("RightCoolTime", 1, 1);
+            if (!IsInvoking("RightCoolTime") && GlobalData.PlayerVo.DiamondTime > 0) InvokeRepeating("RightCoolTime", 1, 1);
             _hour = Util.Instance.GetTime((int)GlobalData.PlayerVo.DiamondTime) + LS.Str("file_cs_NewCardBagModule_11");
             
         }
@@ -1251,6 +1256,7 @@ public class CardBagPanel : JallavanDialogBase
         // changes nothing.
         if(LastCupNum ==-1 || num < LastCupNum)
         {
+            if (numUpCoroutine != null) StopCoroutine(numUpCoroutine);
             LastCupNum = num;
             labelCup.text = num.ToString();
             return;
@@ -1264,10 +1270,9 @@ public class CardBagPanel : JallavanDialogBase
     }
     private void PlayNumUpEffect(UILabel label, int to)
     {
-        // StopCoroutine is handed a newly created enumerator, not the one already running, so an
-        // earlier count-up keeps going and two runs can both increment LastCupNum.
-        StopCoroutine(NumUp(label, to));
-        StartCoroutine(NumUp(label, to));
+        // An earlier count-up still running is stopped, so only one run increments LastCupNum.
+        if (numUpCoroutine != null) StopCoroutine(numUpCoroutine);
+        numUpCoroutine = StartCoroutine(NumUp(label, to));
     }
 
     /// <summary>
