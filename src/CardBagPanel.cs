@@ -23,13 +23,13 @@ public class CardBagPanel : JallavanDialogBase
     private string powerTip = string.Empty;
 
     #region lable
-    private UISprite freeDimondIcon, freeGoldIcon, consumeDiamondType, consumeGoldType;
+    private UISprite freeDiamondIcon, freeGoldIcon, consumeDiamondType, consumeGoldType;
     private UISprite spriteAwardCost;
     #endregion
 
     #region Label
     private UILabel labelOwnGold, labelOwnDiamond, labelDiamondfree, labelGoldfree;
-    private UILabel consumeDimondhint, consumeGoldhint, LabelDiamondCost;
+    private UILabel consumeDiamondhint, consumeGoldhint, LabelDiamondCost;
     private UILabel labelBtnAwardAgain, labelAwardCost, labelConvert;
     private UILabel labelButtonAwardBack, labelBuyOne, labelBuyTen, lblAwardTips;
     private UILabel labelGoldBuyOne;
@@ -56,12 +56,12 @@ public class CardBagPanel : JallavanDialogBase
     private GameObject goCardPanel;
     private GameObject goCardOpenEffect;
     private GameObject goRewardEffect;
-    private GameObject goCardIdelEffect;
+    private GameObject goCardIdleEffect;
     private GameObject goCardPanelBG;
 
     private GameObject tempCardPrefabGo;
     private TweenScale tsCardPrefab;
-    private TweenRotation tpCardPrefab;
+    private TweenRotation trCardPrefab;
 
     private GameObject transAwardParent;
     private GameObject transTenAward;
@@ -104,7 +104,7 @@ public class CardBagPanel : JallavanDialogBase
     private GameObject GoldDisplay;
     private GameObject DiamondDisplay;
 
-    static private Vector3 vector3StarPos = new Vector3(0, 400, 0);
+    static private Vector3 vector3StartPos = new Vector3(0, 400, 0);
 
     private GameObject Mask;
 
@@ -143,7 +143,7 @@ public class CardBagPanel : JallavanDialogBase
 
         #region assignment UILabel
 
-        freeDimondIcon = Find("spriteFreeIcon") as UISprite;
+        freeDiamondIcon = Find("spriteFreeIcon") as UISprite;
         freeGoldIcon = Find("spriteGoldfree") as UISprite;
         consumeDiamondType = Find("spriteConsumeType") as UISprite;
 
@@ -155,7 +155,7 @@ public class CardBagPanel : JallavanDialogBase
         labelOwnDiamond = Find("lblCurrentDiamond") as UILabel;
         labelDiamondfree = Find("lblDiamondFree") as UILabel;
         labelGoldfree = Find("lblgoldFree") as UILabel;
-        consumeDimondhint = Find("lblCostDiamond") as UILabel;
+        consumeDiamondhint = Find("lblCostDiamond") as UILabel;
         consumeGoldhint = Find("lblCostGold") as UILabel;
         LabelDiamondCost = Find("lblDiamondNum") as UILabel;
         labelBtnAwardAgain = Find("lblAgain") as UILabel;
@@ -225,12 +225,12 @@ public class CardBagPanel : JallavanDialogBase
         cardPrefabInfoManager = NGUITools.AddMissingComponent<CardPrefabInfoManager>(tempCardPrefabGo);
         cardPrefabInfoManager.transform.localScale = Vector3.zero;
 
-        tpCardPrefab = NGUITools.AddMissingComponent<TweenRotation>(cardPrefabInfoManager.gameObject);
-        tpCardPrefab.enabled = false;
-        tpCardPrefab.from = new Vector3(0, 0, 720);
-        tpCardPrefab.to = Vector3.zero;
-        tpCardPrefab.duration = .3f;
-        tpCardPrefab.delay = .7f;
+        trCardPrefab = NGUITools.AddMissingComponent<TweenRotation>(cardPrefabInfoManager.gameObject);
+        trCardPrefab.enabled = false;
+        trCardPrefab.from = new Vector3(0, 0, 720);
+        trCardPrefab.to = Vector3.zero;
+        trCardPrefab.duration = .3f;
+        trCardPrefab.delay = .7f;
         tsCardPrefab = NGUITools.AddMissingComponent<TweenScale>(cardPrefabInfoManager.gameObject);
         tsCardPrefab.enabled = false;
         tsCardPrefab.from = Vector3.zero;
@@ -255,14 +255,14 @@ public class CardBagPanel : JallavanDialogBase
         itemDiamond.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
 
         goCardPanel.gameObject.SetActive(false);
-        freeDimondIcon.gameObject.SetActive(false);
+        freeDiamondIcon.gameObject.SetActive(false);
         freeGoldIcon.gameObject.SetActive(false);
         LabelDiamondCost.gameObject.SetActive(true);
         consumeGoldhint.gameObject.SetActive(false);
 
         ShowWaitress();
-        ShowDisPalyItem(GoldDisplay, int.Parse(GlobalData.CommonValue.GetValue(801)));
-        ShowDisPalyItem(DiamondDisplay, int.Parse(GlobalData.CommonValue.GetValue(802)));
+        ShowDisplayItem(GoldDisplay, int.Parse(GlobalData.CommonValue.GetValue(801)));
+        ShowDisplayItem(DiamondDisplay, int.Parse(GlobalData.CommonValue.GetValue(802)));
 
         UIEventListener.Get(buttonGoback.gameObject).onClick += OnClickGoback;
         UIEventListener.Get(btnAwardBack.gameObject).onClick += OnClickAwardBack;
@@ -271,10 +271,10 @@ public class CardBagPanel : JallavanDialogBase
         UIEventListener.Get(btnExchange.gameObject).onClick += OnClickButtonExchange;
 
         UIEventListener.Get(btnGoldBuyOne.gameObject).onClick += OnClickGoldButtonOne;
-        UIEventListener.Get(btnBuyTen.gameObject).onClick += OnClikButtonTen;
+        UIEventListener.Get(btnBuyTen.gameObject).onClick += OnClickButtonTen;
         UIEventListener.Get(btnBuyOne.gameObject).onClick += OnClickButtonOne;
-        UIEventListener.Get(textureDiamond.gameObject).onClick += OnclikItem;
-        UIEventListener.Get(textureGold.gameObject).onClick += OnclikItem;
+        UIEventListener.Get(textureDiamond.gameObject).onClick += OnClickItem;
+        UIEventListener.Get(textureGold.gameObject).onClick += OnClickItem;
         UIEventListener.Get(goCardPanelBG).onClick += OnClickCardPanel;
         UIEventListener.Get(OneAwardBackClick).onClick += OnClickAwardBack;
         UIEventListener.Get(Mask).onClick += OnClickAwardBack;
@@ -294,7 +294,7 @@ public class CardBagPanel : JallavanDialogBase
 
     }
 
-    private void ShowDisPalyItem(GameObject go, int modelId)
+    private void ShowDisplayItem(GameObject go, int modelId)
     {
         ItemVo item = GlobalData.ItemDataMng.GetItemData(modelId);
         GameObject itemGo = CivilCommonItem.AddCommonItem(go, new Vector2(0, 0));
@@ -347,12 +347,12 @@ public class CardBagPanel : JallavanDialogBase
         WaitressTexture = WindowModelManager.GetInstance().AddModel<BarWindowModel>(texture_waitress,512,512 ,2);
         
         WindowModelManager.GetInstance().StopRenderer(WaitressTexture);
-        Camera cu = WaitressTexture.GetComponentInChildren<Camera>();
+        Camera waitressCamera = WaitressTexture.GetComponentInChildren<Camera>();
        
 
         texture_waitress.transform.localPosition = new Vector3(-316,130,0);
-        cu.orthographicSize = 0.5f;
-        cu.transform.localPosition = new Vector3(0, 0.37f, 0);
+        waitressCamera.orthographicSize = 0.5f;
+        waitressCamera.transform.localPosition = new Vector3(0, 0.37f, 0);
         WaitressTexture.SetTextureSize(400);
 
         WaitressTexture.SetReplaceModelPath("Models/General/" + 800001);
@@ -378,7 +378,7 @@ public class CardBagPanel : JallavanDialogBase
     /// Switches between the diamond tab (Texture01, index 0) and the gold tab (Texture02, index 1).
     /// The chosen tab turns white and grows to 1.1, and the other turns gray at normal size.
     /// </summary>
-    void OnclikItem(GameObject go)
+    void OnClickItem(GameObject go)
     {
         var goName = go.name;
         switch (goName)
@@ -392,7 +392,7 @@ public class CardBagPanel : JallavanDialogBase
                 itemGold.transform.localScale = Vector3.one;
                 consumeGoldType.spriteName = "icon-diamond";
                 consumeDiamondType.spriteName = "icon-diamond";
-                consumeDimondhint.text = "2800";
+                consumeDiamondhint.text = "2800";
                 LabelDiamondCost.gameObject.SetActive(true);
 
                 consumeGoldhint.gameObject.SetActive(false);
@@ -406,7 +406,7 @@ public class CardBagPanel : JallavanDialogBase
                 itemGold.transform.localScale = new Vector3(1.1f, 1.1f, 1f);
                 consumeGoldType.spriteName = "icon-gold coin";
                 consumeDiamondType.spriteName = "icon-gold coin";
-                consumeDimondhint.text = "90000";
+                consumeDiamondhint.text = "90000";
                 LabelDiamondCost.gameObject.SetActive(false);
 
                 consumeGoldhint.gameObject.SetActive(true);
@@ -499,7 +499,7 @@ public class CardBagPanel : JallavanDialogBase
         }
     }
 
-    private void OnClikButtonTen(GameObject go)
+    private void OnClickButtonTen(GameObject go)
     {
 
         Mask.gameObject.SetActive(false);
@@ -670,7 +670,7 @@ public class CardBagPanel : JallavanDialogBase
         cardPrefabInfoManager.transform.localScale = Vector3.zero;
         goCardPanel.gameObject.SetActive(false);
         CloseCardEffect();
-        CloseCardIdelEffect();
+        CloseCardIdleEffect();
     }
 
     private void GC_CARD_FREE_DEAL()
@@ -729,15 +729,15 @@ public class CardBagPanel : JallavanDialogBase
 
     private void UpdateRight()
     {
-        int v2 = 1;
+        int maxFreeCount = 1;
         string v1 = "300";
         string _hour = string.Empty;
         LabelDiamondCost.text = v1;
-        // The diamond side allows at most 1 free draw (v2). Unlike the gold side, the countdown
-        // also runs when the count is zero, until the cooldown ends.
+        // The diamond side allows at most 1 free draw (maxFreeCount). Unlike the gold side, the
+        // countdown also runs when the count is zero, until the cooldown ends.
         if (GlobalData.PlayerVo.DiamondTime <= 0 && GlobalData.PlayerVo.DiamondCount > 0)
         {
-            _hour = string.Format(LS.Str("file_cs_NewCardBagModule_7"), GlobalData.PlayerVo.DiamondCount, v2);
+            _hour = string.Format(LS.Str("file_cs_NewCardBagModule_7"), GlobalData.PlayerVo.DiamondCount, maxFreeCount);
             LabelDiamondCost.text = LS.Str("file_cs_NewCardBagModule_8");
         }
         else if (GlobalData.PlayerVo.DiamondCount <= 0)
@@ -775,34 +775,34 @@ public class CardBagPanel : JallavanDialogBase
         cardIndex = 0;
         DisableButton();
         UpdateGoldDiamond();
-        int v = data.cardAddList.Length;
-        Debug.LogError("卡牌数量========  " + v);
+        int cardCount = data.cardAddList.Length;
+        Debug.LogError("卡牌数量========  " + cardCount);
         // Types 1 and 3 are diamond draws and 2 and 4 are gold draws. The again button's label and
         // price follow the last draw.
         if (byteBuyType == 1)
         {
-            lblAwardTips.text = string.Format(LS.Str("card_buy_ten_tips"), v);
+            lblAwardTips.text = string.Format(LS.Str("card_buy_ten_tips"), cardCount);
             labelBtnAwardAgain.text = LS.Str("file_cs_NewCardBagModule_20");
             labelAwardCost.text = "300";
             spriteAwardCost.spriteName = "icon-diamond";
         }
         else if (byteBuyType == 2)
         {
-            lblAwardTips.text = string.Format(LS.Str("card_buy_one_tips"), v);
+            lblAwardTips.text = string.Format(LS.Str("card_buy_one_tips"), cardCount);
             labelBtnAwardAgain.text = LS.Str("file_cs_NewCardBagModule_20");
             labelAwardCost.text = "10000";
             spriteAwardCost.spriteName = "icon-gold coin";
         }
         else if (byteBuyType == 3)
         {
-            lblAwardTips.text = string.Format(LS.Str("card_buy_ten_tips"), v);
+            lblAwardTips.text = string.Format(LS.Str("card_buy_ten_tips"), cardCount);
             labelBtnAwardAgain.text = LS.Str("file_cs_NewCardBagModule_24");
             labelAwardCost.text = "2800";
             spriteAwardCost.spriteName = "icon-diamond";
         }
         else if (byteBuyType == 4)
         {
-            lblAwardTips.text = string.Format(LS.Str("card_buy_one_tips"), v);
+            lblAwardTips.text = string.Format(LS.Str("card_buy_one_tips"), cardCount);
             labelBtnAwardAgain.text = LS.Str("file_cs_NewCardBagModule_24");
             labelAwardCost.text = "90000";
             spriteAwardCost.spriteName = "icon-gold coin";
@@ -857,7 +857,7 @@ public class CardBagPanel : JallavanDialogBase
         }
 
         // Reveals cards from cardIndex onward, each delayed 0.3 s more than the one before and
-        // flying in from vector3StarPos. The run stops right after a card of type 1 or 2, and
+        // flying in from vector3StartPos. The run stops right after a card of type 1 or 2, and
         // cardIndex is moved past it. Example: cardIndex 0 with the first such card at slot 3
         // reveals slots 0 to 3, and the next call starts at 4.
         for (int i = cardIndex, innerLength = dataLength; i < innerLength; i++)
@@ -866,7 +866,7 @@ public class CardBagPanel : JallavanDialogBase
             listEntityTenAwardItems[i].UpdataInfo(data[i]);
             listEntityTenAwardItems[i].convertNum = objTemp.convertNum;
             bool _new = objTemp._new == 1;
-            listEntityTenAwardItems[i].PlayInfo(vector3StarPos - listTransTenAward[i].transform.localPosition, (i - cardIndex) * .3f, _new, true);
+            listEntityTenAwardItems[i].PlayInfo(vector3StartPos - listTransTenAward[i].transform.localPosition, (i - cardIndex) * .3f, _new, true);
             if (objTemp.type == 1 || objTemp.type == 2)
             {
                 if (cardIndex < dataLength)
@@ -908,7 +908,7 @@ public class CardBagPanel : JallavanDialogBase
         else
         {
             ItemVo item = GlobalData.ItemDataMng.GetItemData(curItem.cardModelId);
-            EndOfEffect(vector3StarPos);
+            EndOfEffect(vector3StartPos);
             StartCoroutine(EffectEnd(0.1f, () =>
             {
                 // Turning the effect object off and then on again restarts its animation even when
@@ -1116,10 +1116,10 @@ public class CardBagPanel : JallavanDialogBase
         tsCardPrefab.ResetToBeginning();
         tsCardPrefab.PlayForward();
 
-        tpCardPrefab.ResetToBeginning();
-        tpCardPrefab.SetOnFinished(() =>
+        trCardPrefab.ResetToBeginning();
+        trCardPrefab.SetOnFinished(() =>
         {
-            PlayCardIdelEffect();
+            PlayCardIdleEffect();
             boolOpenEffectOver = true;
             if ((bool)convert && cardvo.GetCardType() == Civil.Const.CardDataType.Hero)
             {
@@ -1128,7 +1128,7 @@ public class CardBagPanel : JallavanDialogBase
             }
 
         });
-        tpCardPrefab.PlayForward();
+        trCardPrefab.PlayForward();
     }
     /// <summary>
     /// Brings back the buy buttons and the award buttons, and shows the mask so a tap anywhere
@@ -1204,23 +1204,23 @@ public class CardBagPanel : JallavanDialogBase
         }
     }
 
-    private void PlayCardIdelEffect()
+    private void PlayCardIdleEffect()
     {
-        if (goCardIdelEffect == null)
+        if (goCardIdleEffect == null)
         {
-            goCardIdelEffect = ResourceLoader.Instantiate("Effects/YT_pre/Effect_UIKck01", goCardParent);
-            goCardIdelEffect.gameObject.SetActive(false);
+            goCardIdleEffect = ResourceLoader.Instantiate("Effects/YT_pre/Effect_UIKck01", goCardParent);
+            goCardIdleEffect.gameObject.SetActive(false);
         }
 
-        goCardIdelEffect.gameObject.SetActive(true);
+        goCardIdleEffect.gameObject.SetActive(true);
     }
 
-    private void CloseCardIdelEffect()
+    private void CloseCardIdleEffect()
     {
         AudioManager.Play(AudioEnum.Audio_Close_Button_Click);
-        if (goCardIdelEffect != null)
+        if (goCardIdleEffect != null)
         {
-            goCardIdelEffect.gameObject.SetActive(false);
+            goCardIdleEffect.gameObject.SetActive(false);
         }
     }
 
