@@ -380,8 +380,7 @@ public class CardBagPanel : JallavanDialogBase
     /// </summary>
     void OnClickItem(GameObject go)
     {
-        var goName = go.name;
-        switch (goName)
+        switch (go.name)
         {
             case "Texture01":
                 AudioManager.Play(AudioEnum.Audio_Label_Switching);
@@ -432,8 +431,7 @@ public class CardBagPanel : JallavanDialogBase
     private void OnClickGoldButtonOne(GameObject _ob)
     {
         Mask.gameObject.SetActive(false);
-        bool btnIsClick = SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f);
-        if (!btnIsClick) return;
+        if (!SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f)) return;
         byteBuyType = 2;
         // Closes any open award view before a new draw is sent, so the old items are reset first.
         OnClickAwardBack();
@@ -468,8 +466,7 @@ public class CardBagPanel : JallavanDialogBase
     private void OnClickButtonOne(GameObject go)
     {
         Mask.gameObject.SetActive(false);
-        bool btnIsClick = SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f);
-        if (!btnIsClick) return;
+        if (!SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f)) return;
         OnClickAwardBack();
         byteBuyType = 1;
         // A free diamond draw follows the same rule as gold. The paid single draw needs at least
@@ -503,8 +500,7 @@ public class CardBagPanel : JallavanDialogBase
     {
 
         Mask.gameObject.SetActive(false);
-        bool btnIsClick = SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f);
-        if (!btnIsClick) return;
+        if (!SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f)) return;
         byteBuyType = 3;
         OnClickAwardBack();
 
@@ -522,7 +518,7 @@ public class CardBagPanel : JallavanDialogBase
         else
         {
             isFree = 0;
-            CardModel.Instance.CG_CARD_DEAL(3, isFree);
+            CardModel.Instance.CG_CARD_DEAL(byteBuyType, isFree);
         }
 
     }
@@ -548,8 +544,7 @@ public class CardBagPanel : JallavanDialogBase
 
     private void OnClickAwardAgain(GameObject go)
     {
-        bool btnIsClick = SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f);
-        if (!btnIsClick) return;
+        if (!SingletonMono<GameBehaviourUtils>.Instance.CheckBtnIsClick(.8f)) return;
         DisableButton();
         // Repeats the last draw type: 1 is a single diamond draw (300), 2 a single gold draw
         // (10000), 3 a ten diamond draw (2800) and 4 a ten gold draw (90000). Each is blocked once
@@ -683,9 +678,8 @@ public class CardBagPanel : JallavanDialogBase
 
     private void UpdateLeft()
     {
-        string v1 = "10000";
         string _hour = string.Empty;
-        LabelOneGold.text = v1;
+        LabelOneGold.text = "10000";
         // Free gold draws are available only when the cooldown has ended and some count remains.
         // With no count left, the price 10000 is shown and no countdown runs. Otherwise a
         // per-second countdown is started, but never a second copy of it.
@@ -716,8 +710,7 @@ public class CardBagPanel : JallavanDialogBase
         // milliseconds. Once the time or the free count runs out, the timer stops and UpdateLeft
         // redraws its state.
         GlobalData.PlayerVo.GoldTime -= 1000;
-        string _hour = Util.Instance.GetTime((int)GlobalData.PlayerVo.GoldTime) + LS.Str("file_cs_NewCardBagModule_11");
-        labelGoldfree.text = _hour;
+        labelGoldfree.text = Util.Instance.GetTime((int)GlobalData.PlayerVo.GoldTime) + LS.Str("file_cs_NewCardBagModule_11");
         
 
         if (GlobalData.PlayerVo.GoldTime <= 0 || GlobalData.PlayerVo.GoldCount <= 0)
@@ -730,9 +723,8 @@ public class CardBagPanel : JallavanDialogBase
     private void UpdateRight()
     {
         int maxFreeCount = 1;
-        string v1 = "300";
         string _hour = string.Empty;
-        LabelDiamondCost.text = v1;
+        LabelDiamondCost.text = "300";
         // The diamond side allows at most 1 free draw (maxFreeCount). Unlike the gold side, the
         // countdown also runs when the count is zero, until the cooldown ends.
         if (GlobalData.PlayerVo.DiamondTime <= 0 && GlobalData.PlayerVo.DiamondCount > 0)
@@ -758,8 +750,7 @@ public class CardBagPanel : JallavanDialogBase
     private void RightCoolTime()
     {
         GlobalData.PlayerVo.DiamondTime -= 1000;
-        string _hour = Util.Instance.GetTime((int)GlobalData.PlayerVo.DiamondTime) + LS.Str("file_cs_NewCardBagModule_11");
-        labelDiamondfree.text = _hour;
+        labelDiamondfree.text = Util.Instance.GetTime((int)GlobalData.PlayerVo.DiamondTime) + LS.Str("file_cs_NewCardBagModule_11");
         if (GlobalData.PlayerVo.DiamondCount <= 0 || GlobalData.PlayerVo.DiamondTime <= 0)
         {
             if (IsInvoking("RightCoolTime")) CancelInvoke("RightCoolTime");
@@ -811,10 +802,9 @@ public class CardBagPanel : JallavanDialogBase
         StartCoroutine(PlayRewardEffect());
         transAwardParent.gameObject.SetActive(true);
         listAddItemCard[] objArray = data.cardAddList;
-        int indexLength = objArray.Length;
         // More than one card goes through the chest animation, and the list is kept in curList
         // until the player taps the chest. Exactly one card goes through the single-award path.
-        if (indexLength > 1)
+        if (objArray.Length > 1)
         {
             curList = objArray;
             TenPanel.SetActive(false);
@@ -822,7 +812,7 @@ public class CardBagPanel : JallavanDialogBase
         }
         else
         {
-            UpdateOneAward(objArray as object[]);
+            UpdateOneAward(objArray);
         }
     }
 
@@ -844,9 +834,9 @@ public class CardBagPanel : JallavanDialogBase
         // many entries from then on.
         if (transTenAwardPos[0].transform.childCount < 1)
         {
-            for (int i = 0, innerLength = dataLength; i < innerLength; i++)
+            for (int i = 0; i < dataLength; i++)
             {
-                GameObject go = NGUITools.AddChild(listTransTenAward[i].gameObject, prefabAwardItemGo) as GameObject;
+                GameObject go = NGUITools.AddChild(listTransTenAward[i].gameObject, prefabAwardItemGo);
                 go.gameObject.SetActive(true);
                 go.name = i.ToString();
                 go.transform.localScale = Vector3.zero;
@@ -860,7 +850,7 @@ public class CardBagPanel : JallavanDialogBase
         // flying in from vector3StartPos. The run stops right after a card of type 1 or 2, and
         // cardIndex is moved past it. Example: cardIndex 0 with the first such card at slot 3
         // reveals slots 0 to 3, and the next call starts at 4.
-        for (int i = cardIndex, innerLength = dataLength; i < innerLength; i++)
+        for (int i = cardIndex; i < dataLength; i++)
         {
             listAddItemCard objTemp = (listAddItemCard)data[i];
             listEntityTenAwardItems[i].UpdataInfo(data[i]);
@@ -889,9 +879,9 @@ public class CardBagPanel : JallavanDialogBase
 
         if (transOneaward.transform.childCount < 1)
         {
-            GameObject go = NGUITools.AddChild(transOneaward.gameObject, prefabAwardItemGo) as GameObject;
+            GameObject go = NGUITools.AddChild(transOneaward.gameObject, prefabAwardItemGo);
             go.gameObject.SetActive(true);
-            go.name = 0.ToString();
+            go.name = "0";
             entityOneAwardItem = SingletonMono<ScriptManager>.Instance.WrapperScriptBehaviour<CardBagItem>(go);
             entityOneAwardItem.Initialize();
             entityOneAwardItem.gameObject.SetActive(false);
@@ -907,7 +897,6 @@ public class CardBagPanel : JallavanDialogBase
         }
         else
         {
-            ItemVo item = GlobalData.ItemDataMng.GetItemData(curItem.cardModelId);
             EndOfEffect(vector3StartPos);
             StartCoroutine(EffectEnd(0.1f, () =>
             {
@@ -966,7 +955,7 @@ public class CardBagPanel : JallavanDialogBase
     {
         entityOneAwardItem.gameObject.SetActive(true);
 
-        entityOneAwardItem.PlayInfo(v, 0, curItem._new == 0 ? false : true, false);
+        entityOneAwardItem.PlayInfo(v, 0, curItem._new != 0, false);
         GlobalData.PlayerVo.ClearMailCardVoList();
 
         // Any pending enable is cancelled first, so only the latest delay takes effect.
@@ -1038,7 +1027,7 @@ public class CardBagPanel : JallavanDialogBase
 
     private void OpenCard()
     {
-        UpdateCard(curItem.cardModelId, curItem._new == 0 ? false : true, curItem.convertNum);
+        UpdateCard(curItem.cardModelId, curItem._new != 0, curItem.convertNum);
 
         entityOneAwardItem.gameObject.SetActive(false);
         GlobalData.PlayerVo.ClearMailCardVoList();
@@ -1058,8 +1047,7 @@ public class CardBagPanel : JallavanDialogBase
         {
             for (int i = 0; i < listEntityTenAwardItems.Count; i++)
             {
-                var entity = listEntityTenAwardItems[i];
-                entity.Reset();
+                listEntityTenAwardItems[i].Reset();
             }
         }
     }
@@ -1076,7 +1064,7 @@ public class CardBagPanel : JallavanDialogBase
         CardVO cardvo = GlobalData.PlayerVo.GetCardVoByModelId((int)cardModelId);
         if (cardvo == null)
         {
-            cardvo = GlobalData.PlayerVo.GetMailCardVoByGuid((long)(int)cardModelId);
+            cardvo = GlobalData.PlayerVo.GetMailCardVoByGuid((int)cardModelId);
         }
         else
         {
