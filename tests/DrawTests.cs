@@ -14,7 +14,7 @@ public class DrawTests
         $"gold {gold}\ndiamond {diamond}\ncups 40\ncity 1\nseed 3\ncards 1001\nfreeGold {freeGold} 600000\nfreeDiamond {freeDiamond} 600000\n";
 
     [Fact]
-    public void J2_FreeDrawCountdownsTickAndTurnToFree()
+    public void FreeDrawCountdownsTickAndTurnToFree()
     {
         using var game = new Game(Player("50000", "3500", "0 0", "1 2900"));
         var first = Label("lblDiamondFree");
@@ -47,7 +47,7 @@ public class DrawTests
     }
 
     [Fact]
-    public void J4_DiamondDrawIsFreeThenPaidThenAlerts()
+    public void DiamondDrawIsFreeThenPaidThenAlerts()
     {
         using var game = new Game(Player("50000", "300"));
         FreeThenPaidThenAlert("btnBuyOne", "lblCurrentDiamond", "300", ResourceTipEvent.Domonds, "Not enough diamonds. Get more?");
@@ -55,7 +55,7 @@ public class DrawTests
     }
 
     [Fact]
-    public void J5_GoldDrawIsFreeThenPaidThenAlerts()
+    public void GoldDrawIsFreeThenPaidThenAlerts()
     {
         using var game = new Game(Player("10000", "3500", "1 0"));
         FreeThenPaidThenAlert("btnGoldBuyOne", "lblCurrentGold", "10000", ResourceTipEvent.Item, "Not enough gold. Get more?");
@@ -63,7 +63,7 @@ public class DrawTests
     }
 
     [Fact]
-    public void J6_TenDrawCostsDiamondsElseAlerts()
+    public void TenDrawCostsDiamondsElseAlerts()
     {
         using var game = new Game(Player("50000", "5599"));
         Draw("btnBuyTen");
@@ -76,7 +76,7 @@ public class DrawTests
     }
 
     [Fact]
-    public void J7_ACardOpensFromItsPackAndAnItemShowsAtOnce()
+    public void ACardOpensFromItsPackAndAnItemShowsAtOnce()
     {
         using (new Game(pool: "pool 1 1001 10"))
         {
@@ -106,7 +106,7 @@ public class DrawTests
     }
 
     [Fact]
-    public void J8_TenRevealStopsAtEachCardAndResumesWhenItCloses()
+    public void TenRevealStopsAtEachCardAndResumesWhenItCloses()
     {
         using var game = new Game(pool: "pool 3 3001 0, pool 2 2001 5, pool 3 3001 0");
         listAddItemCard[] awards = null;
@@ -134,7 +134,7 @@ public class DrawTests
     }
 
     [Fact]
-    public void J9_DrawAgainRepeatsTheDrawUnlessShortOrTheBagIsFull()
+    public void DrawAgainRepeatsTheDrawUnlessShortOrTheBagIsFull()
     {
         using var game = new Game(Player("50000", "600", "5 0", "0 0"));
         Draw("btnBuyOne");

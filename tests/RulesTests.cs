@@ -7,7 +7,7 @@ using Xunit;
 public class RulesTests
 {
     [Fact]
-    public void J16_EachListedNumberGivesANewMessageOfItsClassAndOthersNull()
+    public void EachListedNumberGivesANewMessageOfItsClassAndOthersNull()
     {
         var drink = ProtocolFactory.CreateProtocol(20201004);
         Assert.IsType<C2020_GC_PUB_DRINK>(drink);

@@ -14,7 +14,7 @@ using static Game;
 public class TavernTests
 {
     [Fact]
-    public void J1_TheStartOpensTheTavernWithItsTextsItemsWaitressAndThePlayer()
+    public void TheStartOpensTheTavernWithItsTextsItemsWaitressAndThePlayer()
     {
         using var game = new Game();
         Assert.Equal("Diamonds", Label("zuanshiLabel"));
@@ -51,7 +51,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J3_EachTabLightsUpAndShowsItsPrice()
+    public void EachTabLightsUpAndShowsItsPrice()
     {
         using var game = new Game();
         Click("Texture02");
@@ -64,7 +64,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J10_TheAwardViewClosesByItsBackButtonAndByTheMask()
+    public void TheAwardViewClosesByItsBackButtonAndByTheMask()
     {
         using var game = new Game();
         Draw("btnBuyOne");
@@ -79,7 +79,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J11_ExchangeOpensOverTheTavern()
+    public void ExchangeOpensOverTheTavern()
     {
         using var game = new Game();
         Click("btnExchange");
@@ -88,7 +88,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J12_GoingBackClosesTheTavernAndLeavesNothingListening()
+    public void GoingBackClosesTheTavernAndLeavesNothingListening()
     {
         using var game = new Game();
         var cup = Get("labelCup").GetComponent<UILabel>();
@@ -105,7 +105,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J13_GoldAndDiamondFollowNewCardsAndConquestInfo()
+    public void GoldAndDiamondFollowNewCardsAndConquestInfo()
     {
         using var game = new Game();
         game.Server.Push(20010111, 1234);
@@ -117,7 +117,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J14_CupsDropAtOnceAndCountUpWithAPulse()
+    public void CupsDropAtOnceAndCountUpWithAPulse()
     {
         using var game = new Game();
         game.Server.Push(20061002, 30);
@@ -132,7 +132,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void J15_RegainingFocusLetsTheBigCardClose()
+    public void RegainingFocusLetsTheBigCardClose()
     {
         using var game = new Game(pool: "pool 1 1002 0");
         Draw("btnBuyOne");
